@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Prodige.Drawing;
-using Prodige.Drawing.Canvas;
 using LanleFen.UIElements;
 using LanleFen.UIElements.MainForm;
-using MapLoader;
 
 namespace LanleFen
 {

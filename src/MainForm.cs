@@ -6,7 +6,7 @@ using System.Resources;
 using System.ComponentModel;
 using MLCustomList;
 using LanleFen.UIElements;
-using MLAPI;
+using static LanleFen.MLAPI;
 
 namespace LanleFen
 {

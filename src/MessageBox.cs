@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Prodige.Drawing;
-using Prodige.Drawing.Canvas;
 using System.Drawing;
 using LanleFen.UIElements;
 using LanleFen.UIElements.MainForm;
 using System.ComponentModel;
-using MapLoader;
 
 namespace LanleFen
 {

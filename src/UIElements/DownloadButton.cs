@@ -45,7 +45,7 @@ namespace LanleFen.UIElements
 				true);
 
 			// The layout builder is created only after each element's Tag holds its LayoutAnchor.
-			_layoutBuilder = new Prodige.Drawing.LayoutBuilder(this);
+			_layoutBuilder = new LayoutBuilder(this);
 
 			ResourceManager rm = new ResourceManager(typeof(AppRes));
 			// This runs after InitializeComponent, so the localized AppRes text replaces any text
@@ -182,7 +182,7 @@ namespace LanleFen.UIElements
 		{
 			// Hover is applied only while no mouse button is held, so a pressed button keeps
 			// "mouse_down" while the pointer moves.
-			if(e.Button == Prodige.Drawing.Input.ElementMouseButtons.None)
+			if(e.Button == System.Windows.Forms.MouseButtons.None)
 				this.background.Style = "mouse_over";
 		}
 
@@ -193,7 +193,7 @@ namespace LanleFen.UIElements
 
 		#region Prodige.3 layout
 
-		Prodige.Drawing.LayoutBuilder _layoutBuilder;
+		LayoutBuilder _layoutBuilder;
 
 		/// <summary>
 		/// Sets this element's bounds.

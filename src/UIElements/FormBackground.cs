@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Prodige.Drawing;
 using Prodige.Drawing.Styles;
 
-using MLAPI;
+using static LanleFen.MLAPI;
 
 namespace LanleFen.UIElements
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Prodige.Drawing;
-using Prodige.Drawing.UI;
 using Prodige.Drawing.Styles;
 
 namespace LanleFen.UIElements

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Prodige.Drawing;
-using Prodige.Drawing.Canvas;
 using Prodige.Drawing.Styles;
 using Rectangle = Prodige.Drawing.Rectangle;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Prodige.Drawing;
-using Prodige.Drawing.Canvas;
 using Prodige.Drawing.Styles;
 using Rectangle = Prodige.Drawing.Rectangle;
 

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 
 
 using Prodige.Drawing;
-using Prodige.Drawing.UI;
 using Prodige.Drawing.Styles;
 
 namespace LanleFen.UIElements

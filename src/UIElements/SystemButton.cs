@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Prodige.Drawing;
 using Prodige.Drawing.Styles;
-using Prodige.Drawing.Canvas;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using Rectangle = Prodige.Drawing.Rectangle;
