@@ -88,10 +88,10 @@ namespace LanleFen.UIElements
 			resources.ApplyResources(this.message, "message");
 			this.message.Style = "text";
 			resources.ApplyResources(this.okButton, "okButton");
-			this.okButton.WindowOperation = Prodige.Drawing.WindowOperation.Resize;
+			this.okButton.WindowOperation = Prodige.Drawing.WindowOperation.Close;
 			this.okButton.Click += new Prodige.Drawing.InputEventHandler(this.okButton_Click);
 			resources.ApplyResources(this.cancelButton, "cancelButton");
-			this.cancelButton.WindowOperation = Prodige.Drawing.WindowOperation.Resize;
+			this.cancelButton.WindowOperation = Prodige.Drawing.WindowOperation.Close;
 			this.cancelButton.Click += new Prodige.Drawing.InputEventHandler(this.cancelButton_Click);
 			this.Elements.AddRange(new Prodige.Drawing.Element[] {
 																														this.background,

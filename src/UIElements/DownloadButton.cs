@@ -53,6 +53,11 @@ namespace LanleFen.UIElements
 			rectangle1.Text = rm.GetString("DOWNLOADMAPS");
 		}
 
+		public void SetText(string text)
+		{
+			rectangle1.Text = text;
+		}
+
 		/// <summary>
 		/// Initializes control
 		/// </summary>

@@ -111,6 +111,8 @@ namespace LanleFen.UIElements
 			button.SetText(region.name);
 			button.Click += callback;
 			_topRegionContainer.Elements.Add(button);
+			// The container splits its width among the tabs only when its bounds are set.
+			_topRegionContainer.Bounds = _topRegionContainer.Bounds;
 		}
 
 		public FormBackground(bool haveResizeEnabled)

@@ -137,7 +137,7 @@ namespace LanleFen.UIElements
             // OkButton
             // 
             this.okButton.Location = new Vector(162f, 75.5f);
-            this.okButton.WindowOperation = Prodige.Drawing.WindowOperation.MouseWheelZoom;
+            this.okButton.WindowOperation = Prodige.Drawing.WindowOperation.Close;
 
             this.Elements.AddRange(new Element[]{
 			this.background,

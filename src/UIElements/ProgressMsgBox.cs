@@ -28,14 +28,13 @@ namespace LanleFen.UIElements {
 		public ProgressMsgBox () {
 			this.InitializeComponent ();
 			
-			// GetString returns null for a missing key. The texts then show empty, and the two
-			// prefixes below add nothing when concatenated.
+			// GetString returns null for a missing key. The texts then show empty.
 			System.Resources.ResourceManager appRes = new System.Resources.ResourceManager (typeof (AppRes));
 			this.cancelButton.SetText (appRes.GetString ("CANCEL"));
 			this.title.Text = appRes.GetString ("APPTITLE");
 			this.message.Text = appRes.GetString ("DOWNLOADING");
-			// Kept as prefixes. SetProgress and SetCurrentRegion rebuild the whole line from them
-			// on every call.
+			// SetProgress puts the first in front of the time; SetCurrentRegion puts the map's name
+			// in the second ("Map: {0}"). Both rebuild the whole line on every call.
 			this.remainingDownloadTimeString = appRes.GetString ("REMAININGDOWNLOADTIME");
 			this.currentMapString = appRes.GetString ("CURRENTMAP");
 		}
@@ -52,14 +51,14 @@ namespace LanleFen.UIElements {
 		
 		/// <summary>
 		/// A region_count of 0 drops the counter suffix. Index and count are printed as passed,
-		/// e.g. ("Andorra", 1, 3) gives "&lt;prefix&gt; Andorra (1/3)", so the caller decides
+		/// e.g. ("Andorra", 1, 3) gives "Map: Andorra (1/3)", so the caller decides
 		/// whether counting starts at 0 or 1.
 		/// </summary>
 		public void SetCurrentRegion (string region_name, int region_index, int region_count) {
 			string region_counter = "";
 			if ( region_count != 0 )
 				region_counter = " (" + region_index + "/" + region_count + ")";
-			this.currentMapText.Text = this.currentMapString + " " + region_name + region_counter;
+			this.currentMapText.Text = string.Format(this.currentMapString, region_name) + region_counter;
 		}
 		
 		/// <summary>

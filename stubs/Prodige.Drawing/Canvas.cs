@@ -151,6 +151,16 @@ namespace Prodige.Drawing
 		/// <summary>Stored only.</summary>
 		public new Size Padding { get; set; }
 
+		/// <summary>Mono loses a position set by a Resize handler while the form was being resized
+		/// (the dialogs centre themselves so); setting it anew before the form shows keeps it.</summary>
+		protected override void OnLoad(System.EventArgs e)
+		{
+			Point placed = Location;
+			Location = new Point(placed.X + 1, placed.Y);
+			Location = placed;
+			base.OnLoad(e);
+		}
+
 		public void BeginInit() { }
 		public void EndInit() { }
 	}
