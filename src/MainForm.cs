@@ -93,13 +93,14 @@ namespace LanleFen
 					dbox.ShowDialog(this);
 					
 					if (dbox.GetResult()) {
-						// The worker must start before the box opens, because ShowDialog blocks.
-						// The worker closes this box when it is done.
-						backgroundWorkerClearMaps.RunWorkerAsync();
-						
 						_msgBox = new MessageBox(this,
 						                         _res.GetString("DELETINGMAPS"),
 						                         false);
+						// The worker must start before the box opens, because ShowDialog blocks,
+						// and after the box exists, because the worker closes this box when it is
+						// done.
+						backgroundWorkerClearMaps.RunWorkerAsync();
+						
 						_msgBox.ShowDialog(this);
 					}
 				}
