@@ -33,7 +33,7 @@ namespace Prodige.Drawing
 	}
 
 	/// <summary>Reads the invariant text "x, y" that .resx files hold for a pair of floats.</summary>
-	public abstract class PairConverter : TypeConverter
+	internal abstract class PairConverter : TypeConverter
 	{
 		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
 		{
@@ -50,12 +50,12 @@ namespace Prodige.Drawing
 		protected abstract object Make(float a, float b);
 	}
 
-	public class VectorConverter : PairConverter
+	internal class VectorConverter : PairConverter
 	{
 		protected override object Make(float a, float b) { return new Vector(a, b); }
 	}
 
-	public class FSizeConverter : PairConverter
+	internal class FSizeConverter : PairConverter
 	{
 		protected override object Make(float a, float b) { return new FSize(a, b); }
 	}
