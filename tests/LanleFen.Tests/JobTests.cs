@@ -197,7 +197,7 @@ namespace LanleFen.Tests
 		[Fact]
 		public void Cancel_asks_goes_on_after_No_and_stops_after_Yes()
 		{
-			string dir = Ui.NewWorld(kbps: 512);
+			string dir = Ui.NewWorld(kbps: 256);
 			Ui.Run(form =>
 			{
 				Queue(form, "Andorra");
