@@ -72,20 +72,20 @@ namespace Prodige.Drawing
 
 		public Vector Location
 		{
-			get { return new Vector(Bounds.X, Bounds.Y); }
-			set { SetBoundsCore(new FRectangle(value.X, value.Y, Bounds.Width, Bounds.Height), BoundsChanges.Location); }
+			get { FRectangle b = Bounds; return new Vector(b.X, b.Y); }
+			set { FRectangle b = Bounds; SetBoundsCore(new FRectangle(value.X, value.Y, b.Width, b.Height), BoundsChanges.Location); }
 		}
 
 		public FSize Size
 		{
-			get { return new FSize(Bounds.Width, Bounds.Height); }
-			set { SetBoundsCore(new FRectangle(Bounds.X, Bounds.Y, value.Width, value.Height), BoundsChanges.Size); }
+			get { FRectangle b = Bounds; return new FSize(b.Width, b.Height); }
+			set { FRectangle b = Bounds; SetBoundsCore(new FRectangle(b.X, b.Y, value.Width, value.Height), BoundsChanges.Size); }
 		}
 
 		public float Left
 		{
 			get { return Bounds.Left; }
-			set { Location = new Vector(value, Bounds.Y); }
+			set { FRectangle b = Bounds; SetBoundsCore(new FRectangle(value, b.Y, b.Width, b.Height), BoundsChanges.Location); }
 		}
 
 		public float Top { get { return Bounds.Top; } }
@@ -95,13 +95,13 @@ namespace Prodige.Drawing
 		public float Width
 		{
 			get { return Bounds.Width; }
-			set { Size = new FSize(value, Bounds.Height); }
+			set { FRectangle b = Bounds; SetBoundsCore(new FRectangle(b.X, b.Y, value, b.Height), BoundsChanges.Size); }
 		}
 
 		public float Height
 		{
 			get { return Bounds.Height; }
-			set { Size = new FSize(Bounds.Width, value); }
+			set { FRectangle b = Bounds; SetBoundsCore(new FRectangle(b.X, b.Y, b.Width, value), BoundsChanges.Size); }
 		}
 
 		/// <summary>The points of a shape given by points (none for the others).</summary>
@@ -154,19 +154,18 @@ namespace Prodige.Drawing
 
 		internal void Raise(string name, InputEventArgs e)
 		{
-			Delegate handler = null;
+			ElementMouseEventArgs mouse = e as ElementMouseEventArgs;
 			switch (name)
 			{
-			case "MouseDown": handler = MouseDown; break;
-			case "MouseMove": handler = MouseMove; break;
-			case "MouseUp": handler = MouseUp; break;
-			case "Click": handler = Click; break;
-			case "DoubleClick": handler = DoubleClick; break;
-			case "MouseEnter": handler = MouseEnter; break;
-			case "MouseHover": handler = MouseHover; break;
-			case "MouseLeave": handler = MouseLeave; break;
+			case "MouseDown": if (MouseDown != null) MouseDown(this, mouse); break;
+			case "MouseMove": if (MouseMove != null) MouseMove(this, mouse); break;
+			case "MouseUp": if (MouseUp != null) MouseUp(this, mouse); break;
+			case "Click": if (Click != null) Click(this, e); break;
+			case "DoubleClick": if (DoubleClick != null) DoubleClick(this, e); break;
+			case "MouseEnter": if (MouseEnter != null) MouseEnter(this, e); break;
+			case "MouseHover": if (MouseHover != null) MouseHover(this, e); break;
+			case "MouseLeave": if (MouseLeave != null) MouseLeave(this, e); break;
 			}
-			if (handler != null) handler.DynamicInvoke(this, e);
 		}
 
 		/// <summary>The deepest enabled, visible element under the point (parent coordinates).</summary>
