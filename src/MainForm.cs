@@ -196,6 +196,10 @@ namespace LanleFen
 			_progressMsgBox.SetCurrentMap(_res.GetString("CHECKINGFORMAPS"), 0, 0);
 			_progressMsgBox.SetDownloadProgress(0, -1);
 				
+			// A cancel confirmed after the last run had ended is dropped here, with the signal
+			// that run left.
+			_cancelDownload = false;
+			_downloadEvent.Reset();
 			backgroundWorkerDownload.RunWorkerAsync();
 			
 			_progressMsgBox.ShowDialog(this);
@@ -411,9 +415,9 @@ namespace LanleFen
 				_progressMsgBox.BeginInvoke(new ProgressMessageBox.DelegateClose(_progressMsgBox.Close));
 			}
 			
-			// Releases the WaitOne in OnCancelDownloadClick. The handle is auto-reset, so each Set
-			// frees one wait.
-			if (_cancelDownload) _downloadEvent.Set();
+			// Releases the WaitOne in OnCancelDownloadClick, also when the cancel is confirmed after
+			// the run has ended. The handle is auto-reset, so each Set frees one wait.
+			_downloadEvent.Set();
 			
 			// Reset so the next download starts with no pending cancel and zero bytes.
 			lock (_lock)

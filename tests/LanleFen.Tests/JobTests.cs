@@ -223,6 +223,19 @@ namespace LanleFen.Tests
 
 				Assert.Equal(new[] { AppRes.CANCELDOWNLOADQUESTION, AppRes.CANCELDOWNLOADQUESTION, AppRes.DOWNLOADCANCELLED }, texts);
 				Assert.Empty(Directory.GetFiles(Path.Combine(dir, "card")));
+
+				// Yes after the transfer has ended: the maps are there, and the next download runs.
+				Environment.SetEnvironmentVariable("MLAPI_KBPS", "2048");
+				var worker = Ui.Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerDownload");
+				Queue(form, "Andorra");
+				Ui.Answer<ProgressMessageBox>(box => { Ui.Click(box, box.progressMsgBoxView, "cancelButton"); return true; });
+				Ui.Answer<DialogBoxCtrl>(box => { if (worker.IsBusy) return false; Ui.Click(box, box.Picture, "okButton"); return true; });
+				Ui.AnswerMessage(texts);
+				ClickElement(form, Background(form).downloadButton);
+				Queue(form, "Andorra");
+				Ui.AnswerMessage(texts);
+				ClickElement(form, Background(form).downloadButton);
+				Assert.Equal(new[] { AppRes.DOWNLOADSUCCESS, AppRes.DOWNLOADSUCCESS }, texts.Skip(3));
 			});
 		}
 

@@ -56,6 +56,9 @@ namespace LanleFen.Tests
 		{
 			Exception failure = null;
 			ThreadExceptionEventHandler onError = (s, e) => failure = failure ?? e.Exception;
+			// Mono's WinForms context posts to the first UI thread that made one, which an earlier
+			// test has ended; without it a worker's end is posted to the pool, and IsBusy clears.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			Thread thread = new Thread(() =>
 			{
 				Application.ThreadException += onError;
