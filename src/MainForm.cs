@@ -23,6 +23,7 @@ namespace LanleFen
 		RegionInfo _currentRegion;
 		ulong _downloadedBytes;
 		int _downloadError;
+		int _clearMapsError;
 		DateTime _downloadStartTime;
 		int _currentRegionIndex;
 		bool _cancelDownload;
@@ -102,6 +103,8 @@ namespace LanleFen
 						backgroundWorkerClearMaps.RunWorkerAsync();
 						
 						_msgBox.ShowDialog(this);
+						// The worker's error is shown here, on this thread, once its box has closed.
+						HandleMLAPIErrors(_clearMapsError);
 					}
 				}
 			};
@@ -459,9 +462,8 @@ namespace LanleFen
 
 		void backgroundWorkerClearMaps_DoWork(object sender, DoWorkEventArgs e)
 		{
-			if (HandleMLAPIErrors(MLAPI.InitCard()) != DialogResult.None) return;
-			
-			MLAPI.RemoveMapData();
+			_clearMapsError = MLAPI.InitCard();
+			if (_clearMapsError == 0) _clearMapsError = MLAPI.RemoveMapData();
 			
 			_mmcKbAvailable = MLAPI.GetKbAvailable();
 			UpdateSDStatus();

@@ -260,10 +260,23 @@ namespace LanleFen.Tests
 				Assert.Empty(Directory.GetFiles(card));
 				Assert.Equal("Memory Card Status: 10.0 MB", Status(form, "cardText"));
 
-				Directory.Delete(card);
+				// The card pulled out while the question is open: the deleting box closes, then the
+				// error shows.
+				Ui.Pump(100);
+				Ui.Answer<DialogBoxCtrl>(box => { Directory.Delete(card); Ui.Click(box, box.Picture, "okButton"); return true; });
+				Ui.Answer<MessageBox>(box =>
+				{
+					if (Ui.Text(box.Picture, "message") == AppRes.DELETINGMAPS) return false;
+					texts.Add(Ui.Text(box.Picture, "message"));
+					Ui.Click(box, box.Picture, "okButton");
+					return true;
+				});
+				ClickElement(form, format);
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is MessageBox && f.Visible);
+
 				Ui.AnswerMessage(texts);
 				ClickElement(form, format);
-				Assert.Equal(new[] { AppRes.DELETEMAPSQUESTION, AppRes.DELETEMAPSQUESTION, AppRes.EMMC }, texts);
+				Assert.Equal(new[] { AppRes.DELETEMAPSQUESTION, AppRes.DELETEMAPSQUESTION, AppRes.EMMC, AppRes.EMMC }, texts);
 			});
 		}
 
