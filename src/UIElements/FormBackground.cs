@@ -44,8 +44,7 @@ namespace LanleFen.UIElements
 		private bool _resizeEnabled = true;
 
 		/// <summary>
-		/// Only this constructor sets up anchors and the layout builder; the other one leaves
-		/// _layoutBuilder null, so setting or reading bounds on that instance would throw.
+		/// Sets up anchors and the layout builder; the other constructor runs this one first.
 		/// </summary>
 		public FormBackground()
 		{
@@ -115,10 +114,8 @@ namespace LanleFen.UIElements
 			_topRegionContainer.Bounds = _topRegionContainer.Bounds;
 		}
 
-		public FormBackground(bool haveResizeEnabled)
+		public FormBackground(bool haveResizeEnabled) : this()
 		{
-			InitializeComponent();
-
 			// The assignment stores the flag and tests it at once; without resizing, the grip is
 			// hidden and its handlers return early.
 			if (!(_resizeEnabled = haveResizeEnabled))
@@ -496,9 +493,11 @@ namespace LanleFen.UIElements
 
 		public System.Drawing.Region GetRegion()
 		{
-			var path = new System.Drawing.Drawing2D.GraphicsPath();
-			backgroundRect.AddToGraphicsPath(path);
-			return new System.Drawing.Region(path);
+			using (var path = new System.Drawing.Drawing2D.GraphicsPath())
+			{
+				backgroundRect.AddToGraphicsPath(path);
+				return new System.Drawing.Region(path);
+			}
 		}
 
 		protected override bool SetBoundsCore(FRectangle newBounds, BoundsChanges changes)

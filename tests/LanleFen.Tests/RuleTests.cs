@@ -72,6 +72,16 @@ namespace LanleFen.Tests
 		}
 
 		[Fact]
+		public void The_chrome_without_resizing_hides_its_grip_and_still_lays_out_its_tabs()
+		{
+			FormBackground fixedSize = new FormBackground(false);
+			fixedSize.AddRegionButton(new MLAPI.RegionInfo { id = 1, name = "Europe" }, null, true);
+			fixedSize.Bounds = new FRectangle(0, 0, 800, 600);
+			Assert.False(Ui.Field<Element>(fixedSize, "sizer").Visible);
+			Assert.Equal(800, Ui.Field<Element>(fixedSize, "backgroundRect").Width, 1);
+		}
+
+		[Fact]
 		public void The_boxes_lay_themselves_out_around_the_measured_message()
 		{
 			const string message = "A message long enough to take more than one line in the box, so that the box grows.";
