@@ -97,6 +97,8 @@ namespace LanleFen
 			// Split in the even 
 			if ( _cellsSizes.Count != this.Elements.Count )
 				this.SplitEven( newBounds);
+			else
+				this.DoLayout( newBounds);
 
 			return true;
 		}
@@ -121,18 +123,18 @@ namespace LanleFen
 				SizeInfo sizeInfo = (SizeInfo) _cellsSizes[ this.Elements.IndexOf(e) ];
 
 				if (sizeInfo.Type == SizeInfo.TYPE.Percent)
-					right = sizeInfo.Value * newBounds.Width ;
+					right = sizeInfo.Value / 100 * newBounds.Width ;
 				else
 					right = sizeInfo.Value;
 	
 				sizeReal += right;
-				left += right;
 				
 				// if the last element, the adjust fit to all width
 				if ( this.Elements.IndexOf(e) == this.Elements.Count -1 )
-					right = newBounds.Width - left;
+					right = newBounds.Right - left;
 
 				e.Bounds = new FRectangle( left,  top, right , bottom );
+				left += right;
 			}
 		}
 		

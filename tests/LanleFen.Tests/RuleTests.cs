@@ -69,6 +69,15 @@ namespace LanleFen.Tests
 			flow.Bounds = new FRectangle(10, 0, 100, 20);
 			Assert.Equal(new[] { 10f, 45f, 80f }, cells.Select(c => c.Left));
 			Assert.All(cells, c => Assert.Equal(new FSize(30, 20), c.Size));
+
+			// Cells added with their sizes are laid out by them, the last one filling the rest.
+			FlowLayoutContainer sized = new FlowLayoutContainer(5, true);
+			Rectangle first = Box(0, 0, 1, 1), last = Box(0, 0, 1, 1);
+			sized.AddElement(first, new FlowLayoutContainer.SizeInfo());
+			sized.AddElement(last, new FlowLayoutContainer.SizeInfo());
+			sized.Bounds = new FRectangle(10, 0, 100, 20);
+			Assert.Equal(new FRectangle(10, 0, 0, 20), first.Bounds);
+			Assert.Equal(new FRectangle(10, 0, 100, 20), last.Bounds);
 		}
 
 		[Fact]
