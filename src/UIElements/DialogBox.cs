@@ -37,7 +37,7 @@ namespace LanleFen.UIElements
 				this.Styles[this.message.Style].TextAppearance, this.message.Width);
 
 			if(!size.IsEmpty) {
-				this.message.Size = new FSize(size.Width, size.Height);
+				this.message.Size = new FSize(this.message.Width, size.Height);
 				// Both buttons keep their horizontal position and sit 20 units below the measured
 				// text, e.g. text at Y 40 and 60 high puts them at Y 120.
 				this.okButton.Location = new Vector(this.okButton.Left, 
@@ -53,8 +53,9 @@ namespace LanleFen.UIElements
 		public static SizeF MeasureString(string message, Graphics g, TextAppearance ta, 
 			float width)
 		{
-			return g.MeasureString(message, ta.ToFont(), (int)width, 
-				new StringFormat(StringFormatFlags.NoClip));
+			using (Font font = ta.ToFont())
+			using (StringFormat format = new StringFormat(StringFormatFlags.NoClip))
+				return g.MeasureString(message, font, (int)width, format);
 		}
 
 		private void InitializeComponent()

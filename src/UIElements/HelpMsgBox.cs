@@ -45,7 +45,7 @@ namespace LanleFen.UIElements
 				// Each step below reads the previous element's bottom, so the order message,
 				// checkbox, button, background must hold. Example: message at Y 40, 60 high, puts
 				// the checkbox at Y 120.
-				this.message.Size = new FSize(size.Width, size.Height);
+				this.message.Size = new FSize(this.message.Width, size.Height);
 
 				// Position the checkbox
 				checkBox.Location = new Vector(this.message.Left, this.message.Location.Y + size.Height + 20);

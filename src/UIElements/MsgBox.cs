@@ -41,17 +41,13 @@ namespace LanleFen.UIElements
 
             // Get size of the text, if o or rectangle is empty then skip
             SizeF size = MeasureString(message, g, this.message.TextAppearance, this.message.Width);
-            // The button is only ever hidden here; a later call with true does not show it again.
-            if (!buttonEnabled)
-            {
-                okButton.Visible = false;
-            }
+            okButton.Visible = buttonEnabled;
             // An empty size, as for empty text, leaves the message, button and background at their
             // previous size and place.
             if (!size.IsEmpty)
             {
-                // Set size of the message
-                this.message.Size = new FSize(size.Width, size.Height);
+                // Set size of the message; its width stays the one the text wraps at
+                this.message.Size = new FSize(this.message.Width, size.Height);
                 // Update location of buttons
                 okButton.Location = new Vector(okButton.Left, this.message.Location.Y + size.Height + 20f);
                 // Set size of the background as per ok button
@@ -83,7 +79,9 @@ namespace LanleFen.UIElements
             // The width is truncated to int and used as the wrap width, so the height grows with
             // line count while the width stays at most the message box width; NoClip lets the last
             // partial line count toward the size.
-            return g.MeasureString(message, ta.ToFont(), (int)width, new StringFormat(StringFormatFlags.NoClip));
+            using (Font font = ta.ToFont())
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoClip))
+                return g.MeasureString(message, font, (int)width, format);
         }
 
         #endregion

@@ -110,6 +110,13 @@ namespace LanleFen.Tests
 				Assert.False(ok.Visible);
 				Assert.Equal(ok.Top + 10, Ui.Field<Element>(withoutButton, "background").Height, 2);
 
+				// A box told a second, longer message with its button lays out as a new one.
+				MsgBox again = new MsgBox();
+				again.SetMessage("Short.", "Title", g, false);
+				again.SetMessage(message, "Title", g, true);
+				Assert.True(Ui.Field<Element>(again, "okButton").Visible);
+				Assert.Equal(text.Bounds, Ui.Field<Element>(again, "message").Bounds);
+
 				DialogBox question = new DialogBox();
 				question.SetMessage(message, "Title", "Yes", "No", g);
 				text = Ui.Field<Element>(question, "message");
@@ -117,6 +124,10 @@ namespace LanleFen.Tests
 				Assert.Equal(text.Bottom + 20, ok.Top, 2);
 				Assert.Equal(ok.Top, Ui.Field<Element>(question, "cancelButton").Top, 2);
 				Assert.Equal(ok.Bottom + 10, Ui.Field<Element>(question, "background").Height, 2);
+				DialogBox questionAgain = new DialogBox();
+				questionAgain.SetMessage("Short.", "Title", "Yes", "No", g);
+				questionAgain.SetMessage(message, "Title", "Yes", "No", g);
+				Assert.Equal(text.Bounds, Ui.Field<Element>(questionAgain, "message").Bounds);
 
 				HelpMsgBox help = new HelpMsgBox();
 				help.SetMessage("Do not show", message, "Title", g);
@@ -126,6 +137,10 @@ namespace LanleFen.Tests
 				Assert.Equal(help.CheckBox.Bottom + 20, ok.Top, 2);
 				Assert.Equal(ok.Bottom + 10, Ui.Field<Element>(help, "background").Height, 2);
 				Assert.False(Ui.Field<Element>(help, "bAdd").Visible || Ui.Field<Element>(help, "bDel").Visible);
+				HelpMsgBox helpAgain = new HelpMsgBox();
+				helpAgain.SetMessage("Do not show", "Short.", "Title", g);
+				helpAgain.SetMessage("Do not show", message, "Title", g);
+				Assert.Equal(text.Bounds, Ui.Field<Element>(helpAgain, "message").Bounds);
 			}
 		}
 
