@@ -75,6 +75,7 @@ namespace LanleFen.UIElements
 			this.label.TextAppearance = textAppearance5;
 			this.mark.DrawAction = Prodige.Drawing.ShapeDrawAction.Draw;
 			this.mark.Enabled = false;
+			this.mark.Visible = false;
 			this.mark.Points.AddRange(new Prodige.Drawing.Vector[] {
 				new Prodige.Drawing.Vector(1.744829F, 7.623566F),
 				new Prodige.Drawing.Vector(4.751304F, 12.13328F),
