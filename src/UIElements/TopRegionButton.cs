@@ -50,6 +50,7 @@ namespace LanleFen.UIElements
 
 			_region = region;
 
+			SetStyleNormal();
 		}
 
 		/// <summary>
