@@ -24,7 +24,8 @@ namespace LanleFen
 			_client = client;
 			InitializeComponent();
 			Picture.Visible = false;
-			dialogBoxView.SetMessage(message, title, okLabel, cancelLabel, Graphics.FromHwnd(this.Handle));
+			using (Graphics g = Graphics.FromHwnd(this.Handle))
+				dialogBoxView.SetMessage(message, title, okLabel, cancelLabel, g);
 			this.Height = (int)dialogBoxView.Height;
 		}
 

@@ -73,7 +73,8 @@ namespace LanleFen
 		private void SetMessage(string message, string title)
 		{			
 			System.Resources.ResourceManager arMan = new System.Resources.ResourceManager(typeof(AppRes));
-			helpMsgBoxView.SetMessage(arMan.GetString("DONOTSHOWAGAIN"), message, title, Graphics.FromHwnd(this.Handle));
+			using (Graphics g = Graphics.FromHwnd(this.Handle))
+				helpMsgBoxView.SetMessage(arMan.GetString("DONOTSHOWAGAIN"), message, title, g);
 
 			this.Height = (int)helpMsgBoxView.Height;
 		}

@@ -71,7 +71,8 @@ namespace LanleFen
 
 		private void SetMessage(string message, string title, bool buttonEnabled)
 		{			
-			msgBoxView.SetMessage(message, title, Graphics.FromHwnd(this.Handle), buttonEnabled);
+			using (Graphics g = Graphics.FromHwnd(this.Handle))
+				msgBoxView.SetMessage(message, title, g, buttonEnabled);
 
 			// Changing Height raises Resize, which recenters this form over _client and shows the
 			// view.

@@ -56,9 +56,8 @@ namespace LanleFen
 			try
 			{
 				XmlSerializer xser = new XmlSerializer(typeof(Prefs));
-				TextReader reader = new StreamReader("prefs.xml");
-				_prefs = (Prefs) xser.Deserialize(reader);
-				reader.Close();
+				using (TextReader reader = new StreamReader("prefs.xml"))
+					_prefs = (Prefs) xser.Deserialize(reader);
 			}
 			catch
 			{
