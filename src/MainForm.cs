@@ -82,7 +82,7 @@ namespace LanleFen
 				int error = MLAPI.InitCard();
 				
 				// These card codes show the card error text and ask nothing.
-				if (error == -4 || error == -2 || error == -3) {
+				if (error == MLAPI.EMMCINVALID || error == MLAPI.EMMCNOTINIT || error == MLAPI.EMMCNOTPRESENT) {
 					_msgBox = new MessageBox(this, _res.GetString("EMMC"));
 					_msgBox.ShowDialog(this);
 				} else {
@@ -149,7 +149,7 @@ namespace LanleFen
 					
 					DateTime currentTime;
 					string regionName;
-					ulong remainder;
+					ulong elapsedSeconds;
 					int regionIndex = 1;
 					long secondsRemaining;
 					
@@ -162,20 +162,18 @@ namespace LanleFen
 						// Bytes of regions already finished plus the running count for the current
 						// one, divided by the total selected size.
 						progress = (double)(_downloadedBytes +
-						            	MLAPI.GetLastBytesDownloaded()) / (double)size;
+						            	MLAPI.GetLastBytesDownloaded()) / size;
 					}
 					
-					// Elapsed whole seconds since the worker started. A DateTime tick is 100 ns,
-					// so there are 10,000,000 ticks per second.
-					remainder = ((ulong)(currentTime.Ticks - 
-					                     _downloadStartTime.Ticks)
-					             / (ulong)10000000);
+					// Elapsed whole seconds since the worker started.
+					elapsedSeconds = (ulong)(currentTime.Ticks - _downloadStartTime.Ticks)
+					                 / (ulong)TimeSpan.TicksPerSecond;
 					
 					// The time estimate is recomputed only on every 10th tick and repeated in
 					// between, so the shown value does not jump every tick. With 25% done after 60
 					// s, 1/0.25*60 - 60 gives 180 s left. It is -1 while progress is 0.
 					if (_remainingTimeUpdateSkip % updateInterval == 0) {
-						secondsRemaining = progress != 0 ? (long)(1/progress*(double)remainder - (double)remainder) : -1;
+						secondsRemaining = progress != 0 ? (long)(1/progress*elapsedSeconds - elapsedSeconds) : -1;
 					} else {
 						secondsRemaining = _lastSecondsRemaining;
 					}
@@ -192,7 +190,7 @@ namespace LanleFen
 				});
 			
 			_progressMsgBox.progressMsgBoxView.cancelButton.Click +=
-				delegate(object sender2, InputEventArgs e2) {
+				delegate(object sender, InputEventArgs e) {
 					OnCancelDownloadClick();
 				};
 
@@ -212,10 +210,10 @@ namespace LanleFen
 			string result_str;
 			switch (_downloadError)
 			{
-			case 0:
+			case MLAPI.EOK:
 				result_str = _res.GetString("DOWNLOADSUCCESS");
 				break;
-			case -10:
+			case MLAPI.EDOWNLOADCANCELED:
 				result_str = _res.GetString("DOWNLOADCANCELLED");
 				break;
 			default:
@@ -256,8 +254,7 @@ namespace LanleFen
 		{
 			ulong download_size = 0;
 			
-			foreach (object objItem in listDownload.Items) {
-				MLItemList itemList = (MLItemList)objItem;
+			foreach (MLItemList itemList in listDownload.Items) {
 				RegionInfo region = (RegionInfo)itemList.tag;
 				
 				download_size += region.byteSize;
@@ -278,7 +275,7 @@ namespace LanleFen
 			// null means an error box was already shown, and the constructor then exits with -1.
 			if (regionsArray == null) return -1;
 
-			EventHandler iconClick = delegate(object sender1, EventArgs e1)
+			EventHandler iconClick = delegate(object sender, EventArgs e)
 			{
 				MLItemList selectedItem = mlExplorer.SelectedItem();
 				
@@ -293,7 +290,7 @@ namespace LanleFen
 				}			
 			};
 			
-			EventHandler itemClick = delegate(object sender2, EventArgs e2)
+			EventHandler itemClick = delegate(object sender, EventArgs e)
 			{
 				MLItemList selectedItem = mlExplorer.SelectedItem();
 				if (selectedItem != null) {
@@ -386,14 +383,11 @@ namespace LanleFen
 			_currentRegionIndex = 0;
 			_remainingTimeUpdateSkip = 0;
 			
-			foreach (object objItem in listDownload.Items) {
+			foreach (MLItemList itemList in listDownload.Items) {
 				if (_cancelDownload) {
-					// -10 is the code Download maps to the cancelled message.
-					_downloadError = -10;
+					_downloadError = MLAPI.EDOWNLOADCANCELED;
 					break;
 				}
-				
-				MLItemList itemList = (MLItemList)objItem;
 				
 				lock (_lock) {
 					_currentRegion = (RegionInfo)itemList.tag;
@@ -402,7 +396,7 @@ namespace LanleFen
 				
 				_downloadError = MLAPI.DoMMCTransfer(_currentRegion.id);
 				// The first failing region ends the run, and the rest are not attempted.
-				if (_downloadError != 0) break;
+				if (_downloadError != MLAPI.EOK) break;
 				
 				lock (_lock) {
 					// Counted only after its transfer returned success.
@@ -439,15 +433,15 @@ namespace LanleFen
 		public DialogResult HandleMLAPIErrors(int error)
 		{
 			// None means success. Any other result means an error box was shown.
-			if (error == 0) return DialogResult.None;
+			if (error == MLAPI.EOK) return DialogResult.None;
 			
 			switch (error)
 			{
-			case -6:
+			case MLAPI.EREGNOINTERNET:
 				_msgBox = new MessageBox(this, _res.GetString("EINTERNET"));
 				break;
-			case -4:
-			case -3:
+			case MLAPI.EMMCINVALID:
+			case MLAPI.EMMCNOTPRESENT:
 				_msgBox = new MessageBox(this, _res.GetString("EMMC"));
 				break;
 			default:
@@ -463,7 +457,7 @@ namespace LanleFen
 		void backgroundWorkerClearMaps_DoWork(object sender, DoWorkEventArgs e)
 		{
 			_clearMapsError = MLAPI.InitCard();
-			if (_clearMapsError == 0) _clearMapsError = MLAPI.RemoveMapData();
+			if (_clearMapsError == MLAPI.EOK) _clearMapsError = MLAPI.RemoveMapData();
 			
 			_mmcKbAvailable = MLAPI.GetKbAvailable();
 			UpdateSDStatus();
