@@ -61,7 +61,7 @@ namespace LanleFen {
 			// Ticks every 100 ms, and each tick calls the caller's handler.
 			this.timerProgress.Interval = 100;
 			// 
-			// MessageBox
+			// ProgressMessageBox
 			// 
 			this.ClientSize = new System.Drawing.Size (393, 188);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

@@ -18,9 +18,9 @@ namespace LanleFen.UIElements {
 		}
 
 		private void InitializeComponent () {
-			Prodige.Drawing.Styles.Stroke _Prodige_Drawing_Styles_Stroke =
+			Prodige.Drawing.Styles.Stroke stroke1 =
 				new Prodige.Drawing.Styles.Stroke(Color.White);
-			Prodige.Drawing.Styles.Stroke _Stroke1 = new Prodige.Drawing.Styles.Stroke(Color.White);
+			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(Color.White);
 			
 			this.polyline1 = new Polyline();
 			this.polyline2 = new Polyline();
@@ -35,10 +35,10 @@ namespace LanleFen.UIElements {
 			this.polyline1.Points.AddRange(new Prodige.Drawing.Vector[] {
 				new Prodige.Drawing.Vector(3.034652F, 3.298535F),
 				new Prodige.Drawing.Vector(9.983566F, 10.24745F)});
-			_Prodige_Drawing_Styles_Stroke.EndCap = LineCap.Round;
-			_Prodige_Drawing_Styles_Stroke.StartCap = LineCap.Round;
-			_Prodige_Drawing_Styles_Stroke.Width = 1F;
-			this.polyline1.Stroke = _Prodige_Drawing_Styles_Stroke;
+			stroke1.EndCap = LineCap.Round;
+			stroke1.StartCap = LineCap.Round;
+			stroke1.Width = 1F;
+			this.polyline1.Stroke = stroke1;
 			// 
 			// polyline2
 			// 
@@ -50,10 +50,10 @@ namespace LanleFen.UIElements {
 			// Rotating the same segment by 90° gives the crossing stroke of the X. Both lines must
 			// keep identical points for the X to stay symmetric.
 			this.polyline2.Rotation = 90F;
-			_Stroke1.EndCap = LineCap.Round;
-			_Stroke1.StartCap = LineCap.Round;
-			_Stroke1.Width = 1F;
-			this.polyline2.Stroke = _Stroke1;
+			stroke2.EndCap = LineCap.Round;
+			stroke2.StartCap = LineCap.Round;
+			stroke2.Width = 1F;
+			this.polyline2.Stroke = stroke2;
 			// 
 			// systemButton
 			// 
@@ -66,7 +66,7 @@ namespace LanleFen.UIElements {
 					this.systemButton,
 					this.polyline1,
 					this.polyline2});
-			this.WindowOperation = ((Prodige.Drawing.WindowOperation)(((Prodige.Drawing.WindowOperation.Active | Prodige.Drawing.WindowOperation.Close) | Prodige.Drawing.WindowOperation.Minimize)));
+			this.WindowOperation = Prodige.Drawing.WindowOperation.Active | Prodige.Drawing.WindowOperation.Close | Prodige.Drawing.WindowOperation.Minimize;
 			((System.ComponentModel.ISupportInitialize)(this.systemButton)).EndInit ();
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit ();
 		}

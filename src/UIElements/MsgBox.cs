@@ -147,23 +147,23 @@ namespace LanleFen.UIElements
             // 
             // GradientsLib
             // 
-            LinearGradientFill background = new LinearGradientFill();
-            background.Angle = 45f;
-            background.BlendFactors.AddRange(new BlendFactor[]
+            LinearGradientFill backgroundStrokeFill = new LinearGradientFill();
+            backgroundStrokeFill.Angle = 45f;
+            backgroundStrokeFill.BlendFactors.AddRange(new BlendFactor[]
                 {
                     new BlendFactor( 0f, 0.197f),
                     new BlendFactor(1f, 1f)
                 });
-            background.EndColor = Color.FromArgb(0, 69, 106);
-            background.StartColor = Color.FromArgb(94, 141, 167);
+            backgroundStrokeFill.EndColor = Color.FromArgb(0, 69, 106);
+            backgroundStrokeFill.StartColor = Color.FromArgb(94, 141, 167);
             // 
             // StrokesLib
             // 
-            Stroke NBackground = new Stroke(background);
-            NBackground.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
-            NBackground.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-            NBackground.TransformWidth = false;
-            NBackground.Width = 1f;
+            Stroke backgroundStroke = new Stroke(backgroundStrokeFill);
+            backgroundStroke.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+            backgroundStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+            backgroundStroke.TransformWidth = false;
+            backgroundStroke.Width = 1f;
             // 
             // Text appearance
             // 
@@ -179,29 +179,29 @@ namespace LanleFen.UIElements
             text.LeftPadding = 0f;
             text.Size = 11f;
             //Stroke for progress bar
-            Stroke NInnerProgress = new Stroke(Color.FromArgb(0, 69, 106));
-            NInnerProgress.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-            NInnerProgress.Width = 1f;
+            Stroke progressBarBgStroke = new Stroke(Color.FromArgb(0, 69, 106));
+            progressBarBgStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+            progressBarBgStroke.Width = 1f;
 
-            Stroke NProgress = new Stroke(Color.FromArgb(179, 0, 124));
-            NProgress.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-            NProgress.Width = 1f;
+            Stroke progressBarStroke = new Stroke(Color.FromArgb(179, 0, 124));
+            progressBarStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+            progressBarStroke.Width = 1f;
             // 
             // GradientsLib
             // 
-            LinearGradientFill progress = new LinearGradientFill(GradientType.Elliptical);
-            progress.Angle = 90f;
-            progress.BlendFocus = 0.36f;
-            progress.BlendFocusScale = 1f;
-            progress.EndColor = Color.FromArgb(229, 157, 191);
-            progress.StartColor = Color.FromArgb(179, 0, 124);
+            LinearGradientFill progressBarFill = new LinearGradientFill(GradientType.Elliptical);
+            progressBarFill.Angle = 90f;
+            progressBarFill.BlendFocus = 0.36f;
+            progressBarFill.BlendFocusScale = 1f;
+            progressBarFill.EndColor = Color.FromArgb(229, 157, 191);
+            progressBarFill.StartColor = Color.FromArgb(179, 0, 124);
 
             
-            this.Styles.Add(new Style("background", NBackground, new SolidFill(Color.FromArgb(205, 0, 69, 106)), null, null));
+            this.Styles.Add(new Style("background", backgroundStroke, new SolidFill(Color.FromArgb(205, 0, 69, 106)), null, null));
             this.Styles.Add(new Style("text_headline", null, null, text_headline, null));
             this.Styles.Add(new Style("text", null, null, text, null));
-            this.Styles.Add(new Style("progressBarBg", NInnerProgress, new SolidFill(Color.FromArgb(94, 141, 167)), null, null));
-            this.Styles.Add(new Style("progressBar", NProgress, progress, null, null));
+            this.Styles.Add(new Style("progressBarBg", progressBarBgStroke, new SolidFill(Color.FromArgb(94, 141, 167)), null, null));
+            this.Styles.Add(new Style("progressBar", progressBarStroke, progressBarFill, null, null));
 
             ((System.ComponentModel.ISupportInitialize)(this.okButton)).EndInit();
             ((System.ComponentModel.ISupportInitialize)this).EndInit();

@@ -73,19 +73,19 @@ namespace LanleFen.UIElements {
 				new Prodige.Drawing.Styles.TextAppearance (Color.White);
 			Prodige.Drawing.Styles.TextAppearance textAppearance3 =
 				new Prodige.Drawing.Styles.TextAppearance (Color.White);
-			Prodige.Drawing.Styles.LinearGradientFill _FillProgressBar =
+			Prodige.Drawing.Styles.LinearGradientFill backgroundStrokeFill =
 				new Prodige.Drawing.Styles.LinearGradientFill ();
-			Prodige.Drawing.Styles.Stroke _StrokeProgressBar =
-				new Prodige.Drawing.Styles.Stroke (_FillProgressBar);
+			Prodige.Drawing.Styles.Stroke backgroundStroke =
+				new Prodige.Drawing.Styles.Stroke (backgroundStrokeFill);
 			Prodige.Drawing.Styles.TextAppearance text_headline =
 				new Prodige.Drawing.Styles.TextAppearance (Color.White);
 			Prodige.Drawing.Styles.TextAppearance text =
 				new Prodige.Drawing.Styles.TextAppearance (Color.White);
-			Prodige.Drawing.Styles.Stroke _Stroke2 =
+			Prodige.Drawing.Styles.Stroke progressBarBgStroke =
 				new Prodige.Drawing.Styles.Stroke (Color.FromArgb (0, 69, 106));
-			Prodige.Drawing.Styles.Stroke _Prodige_Drawing_Styles_Stroke =
+			Prodige.Drawing.Styles.Stroke progressBarStroke =
 				new Prodige.Drawing.Styles.Stroke (Color.FromArgb (179, 0, 124));
-			Prodige.Drawing.Styles.LinearGradientFill _Prodige_Drawing_Styles_LinearGradientFill =
+			Prodige.Drawing.Styles.LinearGradientFill progressBarFill =
 				new Prodige.Drawing.Styles.LinearGradientFill (Prodige.Drawing.Styles.GradientType.LinearGradient);
 			Prodige.Drawing.Styles.TextAppearance text_small =
 				new Prodige.Drawing.Styles.TextAppearance (Color.White);
@@ -210,20 +210,18 @@ namespace LanleFen.UIElements {
 					this.remainingLabel,
 					this.cancelButton,
 					this.currentMapText});
-			// Despite its name, this fill feeds _StrokeProgressBar, which is the outline of the
-			// "background" style rather than of the progress bar.
-			_FillProgressBar.Angle = 45F;
-			_FillProgressBar.BlendFactors.AddRange(new Prodige.Drawing.Styles.BlendFactor[] {
+			backgroundStrokeFill.Angle = 45F;
+			backgroundStrokeFill.BlendFactors.AddRange(new Prodige.Drawing.Styles.BlendFactor[] {
 					new Prodige.Drawing.Styles.BlendFactor(0f, 0.197f),
 					new Prodige.Drawing.Styles.BlendFactor(1f, 1f)});
-			_FillProgressBar.EndColor = Color.FromArgb(0, 69, 106);
-			_FillProgressBar.StartColor = Color.FromArgb(94, 141, 167);
+			backgroundStrokeFill.EndColor = Color.FromArgb(0, 69, 106);
+			backgroundStrokeFill.StartColor = Color.FromArgb(94, 141, 167);
 			// Inset keeps the 1 px outline inside the 392 x 187 rounded background instead of
 			// straddling its edge.
-			_StrokeProgressBar.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
-			_StrokeProgressBar.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-			_StrokeProgressBar.TransformWidth = false;
-			_StrokeProgressBar.Width = 1F;
+			backgroundStroke.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+			backgroundStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+			backgroundStroke.TransformWidth = false;
+			backgroundStroke.Width = 1F;
 			text_headline.FaceName = "Tahoma";
 			text_headline.HorizontalAlignment = StringAlignment.Near;
 			text_headline.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -233,15 +231,15 @@ namespace LanleFen.UIElements {
 			text.LeftPadding = 0f;
 			text.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 			text.Size = 11F;
-			_Stroke2.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-			_Stroke2.Width = 1F;
-			_Prodige_Drawing_Styles_Stroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-			_Prodige_Drawing_Styles_Stroke.Width = 1F;
-			_Prodige_Drawing_Styles_LinearGradientFill.Angle = 90F;
-			_Prodige_Drawing_Styles_LinearGradientFill.BlendFocus = 0.36f;
-			_Prodige_Drawing_Styles_LinearGradientFill.BlendFocusScale = 1f;
-			_Prodige_Drawing_Styles_LinearGradientFill.EndColor = Color.FromArgb(229, 157, 191);
-			_Prodige_Drawing_Styles_LinearGradientFill.StartColor = Color.FromArgb(179, 0, 124);
+			progressBarBgStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+			progressBarBgStroke.Width = 1F;
+			progressBarStroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+			progressBarStroke.Width = 1F;
+			progressBarFill.Angle = 90F;
+			progressBarFill.BlendFocus = 0.36f;
+			progressBarFill.BlendFocusScale = 1f;
+			progressBarFill.EndColor = Color.FromArgb(229, 157, 191);
+			progressBarFill.StartColor = Color.FromArgb(179, 0, 124);
 			text_small.FaceName = "Tahoma";
 			text_small.HorizontalAlignment = StringAlignment.Near;
 			text_small.LeftPadding = 0f;
@@ -249,11 +247,11 @@ namespace LanleFen.UIElements {
 			text_small.Size = 9F;
 			// Alpha 205 of 255 leaves the panel about 80% opaque, so what is behind it shows
 			// through.
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", _StrokeProgressBar, new Prodige.Drawing.Styles.SolidFill(Color.FromArgb(205, 0, 69, 106)), null, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", backgroundStroke, new Prodige.Drawing.Styles.SolidFill(Color.FromArgb(205, 0, 69, 106)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text_headline", null, null, text_headline, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", null, null, text, null));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", _Stroke2, new Prodige.Drawing.Styles.SolidFill(Color.FromArgb(94, 141, 167)), null, null));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBar", _Prodige_Drawing_Styles_Stroke, _Prodige_Drawing_Styles_LinearGradientFill, null, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", progressBarBgStroke, new Prodige.Drawing.Styles.SolidFill(Color.FromArgb(94, 141, 167)), null, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBar", progressBarStroke, progressBarFill, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text_small", null, null, text_small, null));
 			((System.ComponentModel.ISupportInitialize)this.progressBar1).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.cancelButton)).EndInit();

@@ -20,7 +20,7 @@ namespace LanleFen.UIElements.MainForm {
 		}
 		
 		private void InitializeComponent () {
-			Prodige.Drawing.Styles.Stroke _Prodige_Drawing_Styles_Stroke =
+			Prodige.Drawing.Styles.Stroke stroke =
 				new Prodige.Drawing.Styles.Stroke(Color.White);
 			
 			this.listButton1 = new ListButton();
@@ -63,15 +63,13 @@ namespace LanleFen.UIElements.MainForm {
 			// 
 			this.Elements.AddRange(new Prodige.Drawing.Element[] {
 			this.group1});
-			_Prodige_Drawing_Styles_Stroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
-			_Prodige_Drawing_Styles_Stroke.EndCap = System.Drawing.Drawing2D.LineCap.Round;
-			_Prodige_Drawing_Styles_Stroke.StartCap = System.Drawing.Drawing2D.LineCap.Round;
+			stroke.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+			stroke.EndCap = System.Drawing.Drawing2D.LineCap.Round;
+			stroke.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			// Round caps add half the width at each end, so the 7 px segment draws about 9 px long
 			// (x 3 to 12).
-			_Prodige_Drawing_Styles_Stroke.Width = 2F;
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("stroke", _Prodige_Drawing_Styles_Stroke,
-			((Prodige.Drawing.Styles.Fill)(null)), ((Prodige.Drawing.Styles.TextAppearance)(null)),
-			((Prodige.Drawing.Styles.RenderAppearance)(null))));
+			stroke.Width = 2F;
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("stroke", stroke, null, null, null));
 			((System.ComponentModel.ISupportInitialize)(this.listButton1)).EndInit ();
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit ();
 		}
