@@ -32,7 +32,7 @@ namespace LanleFen
 			{
 				this._type = type;
 				// Clamped to 0..100 for both types, e.g. 150 becomes 100 and -5 becomes 0.
-				this._value = (float) System.Math.Min(System.Math.Max(0, value), 100) ;
+				this._value = System.Math.Min(System.Math.Max(0, value), 100) ;
 			}
 		}
 		
@@ -80,7 +80,7 @@ namespace LanleFen
 
 		public void AddElement(Element e, SizeInfo sizeInfo)
 		{
-			(this.Elements as ElementCollection).Add(e);
+			this.Elements.Add(e);
 			// Sizes are kept index-aligned with Elements; this holds only if elements are added
 			// solely through this method.
 			_cellsSizes.Add( sizeInfo );
@@ -111,10 +111,9 @@ namespace LanleFen
 		{   
 			float left = newBounds.Left;
 			float top = newBounds.Top;
-			float right , bottom;
+			float width , height;
 
-			// Height, not Bottom, is used as the rectangle height here.
-			bottom = newBounds.Height;
+			height = newBounds.Height;
 
 			float sizeReal = 0;
 			
@@ -123,18 +122,18 @@ namespace LanleFen
 				SizeInfo sizeInfo = (SizeInfo) _cellsSizes[ this.Elements.IndexOf(e) ];
 
 				if (sizeInfo.Type == SizeInfo.TYPE.Percent)
-					right = sizeInfo.Value / 100 * newBounds.Width ;
+					width = sizeInfo.Value / 100 * newBounds.Width ;
 				else
-					right = sizeInfo.Value;
+					width = sizeInfo.Value;
 	
-				sizeReal += right;
+				sizeReal += width;
 				
 				// if the last element, the adjust fit to all width
 				if ( this.Elements.IndexOf(e) == this.Elements.Count -1 )
-					right = newBounds.Right - left;
+					width = newBounds.Right - left;
 
-				e.Bounds = new FRectangle( left,  top, right , bottom );
-				left += right;
+				e.Bounds = new FRectangle( left,  top, width , height );
+				left += width;
 			}
 		}
 		

@@ -22,12 +22,11 @@ namespace LanleFen
 			float scaleWidth = newBounds.Width / oldBounds.Width;
 			float scaleHeight = newBounds.Height / oldBounds.Height;
 			
-			foreach( Element element in ((ElementCollection)c.Elements) )
+			foreach( Element element in c.Elements )
 			{
 				if ( element.Tag != null && element.Visible )
 				{
 					LayoutAnchor anchor = (LayoutAnchor) element.Tag;
-					FRectangle actualElementBounds = element.Bounds;
 					// FRectangle is copied, so edits here change nothing until the final
 					// assignment.
 					FRectangle newElementBounds = element.Bounds;

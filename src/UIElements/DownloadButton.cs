@@ -118,7 +118,7 @@ namespace LanleFen.UIElements
             stroke4.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             stroke4.Width = 0.5F;
             this.topShine.Stroke = stroke4;
-            ((Prodige.Drawing.ElementCollection)(this.Elements)).AddRange(new Prodige.Drawing.Element[] {
+            this.Elements.AddRange(new Prodige.Drawing.Element[] {
             this.background,
             this.rectangle1,
             this.topShine});

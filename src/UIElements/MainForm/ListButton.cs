@@ -70,10 +70,10 @@ namespace LanleFen.UIElements.MainForm
             // 
             // group1
             // 
-            ((Prodige.Drawing.ElementCollection)(this.group1.Elements)).AddRange(new Prodige.Drawing.Element[] {
+            this.group1.Elements.AddRange(new Prodige.Drawing.Element[] {
             this.background,
             this.topShine});
-            ((Prodige.Drawing.ElementCollection)(this.Elements)).AddRange(new Prodige.Drawing.Element[] {
+            this.Elements.AddRange(new Prodige.Drawing.Element[] {
             this.group1});
             // 
             // styles
