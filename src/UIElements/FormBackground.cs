@@ -116,9 +116,9 @@ namespace LanleFen.UIElements
 
 		public FormBackground(bool haveResizeEnabled) : this()
 		{
-			// The assignment stores the flag and tests it at once; without resizing, the grip is
-			// hidden and its handlers return early.
-			if (!(_resizeEnabled = haveResizeEnabled))
+			// Without resizing, the grip is hidden and its handlers return early.
+			_resizeEnabled = haveResizeEnabled;
+			if (!_resizeEnabled)
 				sizer.Visible = false;
 		}
 
@@ -404,12 +404,7 @@ namespace LanleFen.UIElements
 
 		private void backgroundRect_MouseMove(object sender, ElementMouseEventArgs e)
 		{
-			Point p;
-
-			{
-				Vector devicePoint = e.DevicePoint;
-				p = new Point((int)devicePoint.X, (int)e.DevicePoint.Y);
-			}
+			Point p = new Point((int)e.DevicePoint.X, (int)e.DevicePoint.Y);
 
 			// A zero start point means no press is active, so a press exactly at device point
 			// (0,0) is ignored.
@@ -441,12 +436,7 @@ namespace LanleFen.UIElements
 				return;
 
 			Form f = GetCanvas().ParentForm;
-			Point p;
-
-			{
-				Vector devicePoint = e.DevicePoint;
-				p = new Point((int)devicePoint.X, (int)e.DevicePoint.Y);
-			}
+			Point p = new Point((int)e.DevicePoint.X, (int)e.DevicePoint.Y);
 
 			if (f.WindowState != FormWindowState.Maximized)
 			{
@@ -480,7 +470,7 @@ namespace LanleFen.UIElements
 
 		private void sizer_MouseUp(object sender, ElementMouseEventArgs e)
 		{
-			((Element)sizer).ReleaseMouseCapture();
+			sizer.ReleaseMouseCapture();
 			_startDrag = new Point(0, 0);
 			GetCanvas().ParentForm.Cursor = Cursors.Default;
 			dragging = false;
@@ -523,8 +513,7 @@ namespace LanleFen.UIElements
 
 		FRectangle RoundToInteger(FRectangle r)
 		{
-			r = new FRectangle(Math.Round(r.X), Math.Round(r.Y), Math.Round(r.Width), Math.Round(r.Height));
-			return r;
+			return new FRectangle(Math.Round(r.X), Math.Round(r.Y), Math.Round(r.Width), Math.Round(r.Height));
 		}
 	}
 }

@@ -293,13 +293,13 @@ namespace LanleFen.UIElements
 		{
 			// The previous holder is kept so it can be restyled as inactive after the slot moves;
 			// clicking the active button again just restyles it once more.
-			TopRegionButton temp = _active;
+			TopRegionButton prevActive = _active;
 			_active = this;
 			
 			SetStyleNormal();
-			if ( temp != null )
+			if ( prevActive != null )
 			{
-				temp.SetStyleNormal();
+				prevActive.SetStyleNormal();
 			}
 		}
 
