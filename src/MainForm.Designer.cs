@@ -59,8 +59,8 @@ namespace LanleFen
 			this.listDownload.ItemClickEventHandler = null;
 			this.listDownload.LeftBorderSize = 5;
 			this.listDownload.Name = "listDownload";
-			this.listDownload.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(199)))), ((int)(((byte)(210)))));
-			this.listDownload.SelectedDefocusColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(199)))), ((int)(((byte)(210)))));
+			this.listDownload.SelectedColor = System.Drawing.Color.FromArgb(178, 199, 210);
+			this.listDownload.SelectedDefocusColor = System.Drawing.Color.FromArgb(178, 199, 210);
 			// 
 			// mlExplorer
 			// 
@@ -76,8 +76,8 @@ namespace LanleFen
 			this.mlExplorer.ItemHeight = 22;
 			this.mlExplorer.LeftBorderSize = 5;
 			this.mlExplorer.Name = "mlExplorer";
-			this.mlExplorer.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(199)))), ((int)(((byte)(210)))));
-			this.mlExplorer.SelectedDefocusColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(199)))), ((int)(((byte)(210)))));
+			this.mlExplorer.SelectedColor = System.Drawing.Color.FromArgb(178, 199, 210);
+			this.mlExplorer.SelectedDefocusColor = System.Drawing.Color.FromArgb(178, 199, 210);
 			// 
 			// formCanvas
 			// 

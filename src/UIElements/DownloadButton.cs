@@ -100,7 +100,7 @@ namespace LanleFen.UIElements
             this.topShine.DrawAction = Prodige.Drawing.ShapeDrawAction.Fill;
             this.topShine.Enabled = false;
             fill1.Angle = 90F;
-            fill1.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            fill1.EndColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
             fill1.EndOpacity = 0F;
             fill1.StartColor = System.Drawing.Color.White;
             this.topShine.Fill = fill1;
@@ -128,8 +128,8 @@ namespace LanleFen.UIElements
             stroke2.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             stroke2.Width = 1F;
             fill2.Angle = 90F;
-            fill2.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(179)))), ((int)(((byte)(0)))), ((int)(((byte)(124)))));
-            fill2.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(229)))), ((int)(((byte)(157)))), ((int)(((byte)(191)))));
+            fill2.EndColor = System.Drawing.Color.FromArgb(179, 0, 124);
+            fill2.StartColor = System.Drawing.Color.FromArgb(229, 157, 191);
             textAppearance1.ClipToBounds = true;
             resources.ApplyResources(textAppearance1, "textAppearance1");
             textAppearance1.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -144,16 +144,16 @@ namespace LanleFen.UIElements
             stroke5.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             stroke5.Width = 1F;
             fill4.Angle = 90F;
-            fill4.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(229)))), ((int)(((byte)(157)))), ((int)(((byte)(191)))));
-            fill4.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(179)))), ((int)(((byte)(0)))), ((int)(((byte)(124)))));
+            fill4.EndColor = System.Drawing.Color.FromArgb(229, 157, 191);
+            fill4.StartColor = System.Drawing.Color.FromArgb(179, 0, 124);
             // 
             // style4
             // 
             stroke6.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
             stroke6.Width = 1F;
             fill5.Angle = 90F;
-            fill5.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(94)))), ((int)(((byte)(141)))), ((int)(((byte)(167)))));
-            fill5.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(69)))), ((int)(((byte)(106)))));
+            fill5.EndColor = System.Drawing.Color.FromArgb(94, 141, 167);
+            fill5.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
             // 
             // this
             // 

@@ -65,9 +65,9 @@ namespace LanleFen.UIElements
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill1 = new Prodige.Drawing.Styles.LinearGradientFill();
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill2 = new Prodige.Drawing.Styles.LinearGradientFill();
 			Prodige.Drawing.Styles.RenderAppearance renderAppearance1 = new Prodige.Drawing.Styles.RenderAppearance();
-			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106))));
+			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill3 = new Prodige.Drawing.Styles.LinearGradientFill();
-			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106))));
+			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			Prodige.Drawing.Styles.TextAppearance textAppearance1 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.White);
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill4 = new Prodige.Drawing.Styles.LinearGradientFill();
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill5 = new Prodige.Drawing.Styles.LinearGradientFill();
@@ -82,8 +82,8 @@ namespace LanleFen.UIElements
 			// 
 			this.middleFiller.DrawAction = ShapeDrawAction.FillAndDrawOutline;
 			linearGradientFill1.Angle = 270F;
-			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
-			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
+			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(0, 69, 106);
+			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(94, 141, 167);
 			this.middleFiller.Fill = linearGradientFill1;
 			this.middleFiller.Location = new Prodige.Drawing.Vector(0F, 0F);
 			this.middleFiller.Size = new Prodige.Drawing.FSize(405.4F, 16F);
@@ -93,8 +93,8 @@ namespace LanleFen.UIElements
 			// 
 			this.roundRight.DrawAction = ShapeDrawAction.FillAndDrawOutline;
 			linearGradientFill2.Angle = 90F;
-			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
-			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(94, 141, 167);
+			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			this.roundRight.Fill = linearGradientFill2;
 			this.roundRight.PathPoints.AddRange(new Prodige.Drawing.PathPoint[] {
 																					 new Prodige.Drawing.PathPoint(404.5F, 0F, PointType.MoveToPoint),
@@ -148,8 +148,8 @@ namespace LanleFen.UIElements
 			// FillTopBar
 			// 
 			linearGradientFill3.Angle = 90F;
-			linearGradientFill3.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(129)), ((System.Byte)(146)), ((System.Byte)(154)));
-			linearGradientFill3.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(47)), ((System.Byte)(90)), ((System.Byte)(101)));
+			linearGradientFill3.EndColor = System.Drawing.Color.FromArgb(129, 146, 154);
+			linearGradientFill3.StartColor = System.Drawing.Color.FromArgb(47, 90, 101);
 			stroke2.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke2.Width = 0.5F;
 			textAppearance1.ClipToBounds = true;
@@ -161,16 +161,16 @@ namespace LanleFen.UIElements
 			textAppearance1.Trimming = System.Drawing.StringTrimming.EllipsisCharacter;
 			textAppearance1.VerticalAlignment = System.Drawing.StringAlignment.Center;
 			textAppearance1.Wrap = false;
-			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			linearGradientFill4.EndOpacity = 0F;
-			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			linearGradientFill5.Angle = 180F;
-			linearGradientFill5.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)));
+			linearGradientFill5.EndColor = System.Drawing.Color.FromArgb(0, 255, 255, 255);
 			linearGradientFill5.EndOpacity = 0F;
-			linearGradientFill5.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill5.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", null, linearGradientFill3, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("stroke_left", stroke2, null, null, null));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)))), null, textAppearance1, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(255, 255, 255)), null, textAppearance1, null));
 
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("leftShine", null, linearGradientFill4, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("rightShine", null, linearGradientFill5, null, null));

@@ -191,8 +191,8 @@ namespace LanleFen.UIElements
             new Prodige.Drawing.Styles.BlendFactor(0, 0F),
             new Prodige.Drawing.Styles.BlendFactor(0.25F, 1F),
             new Prodige.Drawing.Styles.BlendFactor(1F, 1F)});
-			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(220)))), ((int)(((byte)(215)))));
+			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(255, 255, 255);
+			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(223, 220, 215);
 			this.backgroundRect.Fill = linearGradientFill1;
 			this.backgroundRect.Location = new Prodige.Drawing.Vector(0F, 0F);
 			this.backgroundRect.Size = new Prodige.Drawing.FSize(700F, 586F);
@@ -202,8 +202,8 @@ namespace LanleFen.UIElements
             new Prodige.Drawing.Styles.BlendFactor(0, 0F),
             new Prodige.Drawing.Styles.BlendFactor(0.25F, 0.504F),
             new Prodige.Drawing.Styles.BlendFactor(1F, 1F)});
-			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(63)))), ((int)(((byte)(58)))), ((int)(((byte)(54)))));
-			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(223)))), ((int)(((byte)(220)))), ((int)(((byte)(215)))));
+			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(63, 58, 54);
+			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(223, 220, 215);
 			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(linearGradientFill2);
 			stroke1.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
 			stroke1.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
@@ -229,7 +229,7 @@ namespace LanleFen.UIElements
 			this.polyline1.Points.AddRange(new Prodige.Drawing.Vector[] {
             new Prodige.Drawing.Vector(687.2498F, 578.2031F),
             new Prodige.Drawing.Vector(691.2498F, 574.2031F)});
-			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224))))));
+			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(224, 224, 224));
 			stroke2.EndCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke2.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke2.Width = 2F;
@@ -241,7 +241,7 @@ namespace LanleFen.UIElements
 			this.polyline2.Points.AddRange(new Prodige.Drawing.Vector[] {
             new Prodige.Drawing.Vector(683.0499F, 578.0031F),
             new Prodige.Drawing.Vector(691.0499F, 570.0031F)});
-			Prodige.Drawing.Styles.Stroke stroke3 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224))))));
+			Prodige.Drawing.Styles.Stroke stroke3 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(224, 224, 224));
 			stroke3.EndCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke3.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke3.Width = 2F;
@@ -253,7 +253,7 @@ namespace LanleFen.UIElements
 			this.polyline3.Points.AddRange(new Prodige.Drawing.Vector[] {
             new Prodige.Drawing.Vector(678.2498F, 578.2031F),
             new Prodige.Drawing.Vector(691.2498F, 565.2031F)});
-			Prodige.Drawing.Styles.Stroke stroke4 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224))))));
+			Prodige.Drawing.Styles.Stroke stroke4 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(224, 224, 224));
 			stroke4.EndCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke4.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			stroke4.Width = 2F;
@@ -262,14 +262,14 @@ namespace LanleFen.UIElements
 			//polyline4
 			//
 			this.polyline4.Closed = true;
-			this.polyline4.Fill = new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(((int)(0)), ((int)(255)), ((int)(255)), ((int)(255))));
+			this.polyline4.Fill = new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(0, 255, 255, 255));
 			this.polyline4.Points.AddRange(new Prodige.Drawing.Vector[] {
             new Prodige.Drawing.Vector(488F, 416F),
             new Prodige.Drawing.Vector(488F, 436F),
             new Prodige.Drawing.Vector(468F, 436F),
             new Prodige.Drawing.Vector(468F, 428F),
             new Prodige.Drawing.Vector(481F, 416F)});
-			this.polyline4.Stroke = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))));
+			this.polyline4.Stroke = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 255, 255, 255));
 			this.polyline4.WindowOperation = Prodige.Drawing.WindowOperation.ShowWindow;
 			//
 			//versionText
@@ -277,7 +277,7 @@ namespace LanleFen.UIElements
 			this.versionText.Enabled = false;
 			this.versionText.Location = new Prodige.Drawing.Vector(379F, 560F);
 			this.versionText.Text = "NOKIA MapLoader Version 1.0";
-			Prodige.Drawing.Styles.TextAppearance textAppearance1 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(157)))), ((int)(((byte)(157))))));
+			Prodige.Drawing.Styles.TextAppearance textAppearance1 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.FromArgb(157, 157, 157));
 			textAppearance1.FaceName = "Tahoma";
 			textAppearance1.HorizontalAlignment = System.Drawing.StringAlignment.Near;
 			textAppearance1.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -290,7 +290,7 @@ namespace LanleFen.UIElements
 			this.copyrightText.Enabled = false;
 			this.copyrightText.Location = new Prodige.Drawing.Vector(669F, 560F);
 			this.copyrightText.Text = "© Copyright NOKIA selmeto GmbH 2007";
-			Prodige.Drawing.Styles.TextAppearance textAppearance2 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.FromArgb(((int)(((byte)(157)))), ((int)(((byte)(157)))), ((int)(((byte)(157))))));
+			Prodige.Drawing.Styles.TextAppearance textAppearance2 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.FromArgb(157, 157, 157));
 			textAppearance2.FaceName = "Tahoma";
 			textAppearance2.HorizontalAlignment = System.Drawing.StringAlignment.Far;
 			textAppearance2.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;

@@ -148,8 +148,8 @@ namespace LanleFen.UIElements
 			linearGradientFill2.BlendFactors.AddRange(new Prodige.Drawing.Styles.BlendFactor[] {
 																								   new Prodige.Drawing.Styles.BlendFactor(0F, 0.197F),
 																								   new Prodige.Drawing.Styles.BlendFactor(1F, 1F)});
-			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
-			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
+			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(0, 69, 106);
+			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(94, 141, 167);
 			stroke1.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
 			stroke1.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke1.TransformWidth = false;
@@ -167,20 +167,20 @@ namespace LanleFen.UIElements
 			linearGradientFill6.Angle = 90F;
 			linearGradientFill6.BlendFocus = 0.36F;
 			linearGradientFill6.BlendFocusScale = 1F;
-			linearGradientFill6.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(229)), ((System.Byte)(157)), ((System.Byte)(191)));
-			linearGradientFill6.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(179)), ((System.Byte)(0)), ((System.Byte)(124)));
+			linearGradientFill6.EndColor = System.Drawing.Color.FromArgb(229, 157, 191);
+			linearGradientFill6.StartColor = System.Drawing.Color.FromArgb(179, 0, 124);
 			stroke7.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke7.Width = 1F;
 			linearGradientFill8.Angle = 90F;
-			linearGradientFill8.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(179)), ((System.Byte)(0)), ((System.Byte)(124)));
-			linearGradientFill8.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(229)), ((System.Byte)(157)), ((System.Byte)(191)));
+			linearGradientFill8.EndColor = System.Drawing.Color.FromArgb(179, 0, 124);
+			linearGradientFill8.StartColor = System.Drawing.Color.FromArgb(229, 157, 191);
 			resources.ApplyResources(textAppearance9, "textAppearance4");
 			textAppearance9.HotkeyDisplay = Prodige.Drawing.Styles.HotkeyDisplay.Show;
 			textAppearance9.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", stroke1, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(((System.Byte)(205)), ((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)))), null, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", stroke1, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(205, 0, 69, 106)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text_headline", null, null, textAppearance2, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", null, null, textAppearance3, null));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", stroke4, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)))), null, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", stroke4, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(94, 141, 167)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBar", stroke5, linearGradientFill6, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("normal", stroke7, linearGradientFill8, textAppearance9, null));
 			((System.ComponentModel.ISupportInitialize)(this.okButton)).EndInit();

@@ -84,19 +84,19 @@ namespace LanleFen.UIElements
             this.rectangle1,
             this.rectangle2,
             this.percentageText});
-			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(69)))), ((int)(((byte)(106))))));
+			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			stroke1.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke1.Width = 1F;
-			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((int)(((byte)(179)))), ((int)(((byte)(0)))), ((int)(((byte)(124))))));
+			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(179, 0, 124));
 			stroke2.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke2.Width = 1F;
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill1 = new Prodige.Drawing.Styles.LinearGradientFill(Prodige.Drawing.Styles.GradientType.Interpolated);
 			linearGradientFill1.Angle = 90F;
 			linearGradientFill1.BlendFocus = 0.36F;
 			linearGradientFill1.BlendFocusScale = 1F;
-			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(((int)(((byte)(229)))), ((int)(((byte)(157)))), ((int)(((byte)(191)))));
-			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(((int)(((byte)(179)))), ((int)(((byte)(0)))), ((int)(((byte)(124)))));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", stroke1, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(((int)(((byte)(191)))), ((int)(((byte)(94)))), ((int)(((byte)(141)))), ((int)(((byte)(167)))))), null, null));
+			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(229, 157, 191);
+			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(179, 0, 124);
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", stroke1, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(191, 94, 141, 167)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBar", stroke2, linearGradientFill1, null, null));
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 

@@ -72,8 +72,8 @@ namespace LanleFen.UIElements
 			// 
 			this.middleFiller.DrawAction = ShapeDrawAction.FillAndDrawOutline;
 			linearGradientFill1.Angle = 270F;
-			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
-			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
+			linearGradientFill1.EndColor = System.Drawing.Color.FromArgb(0, 69, 106);
+			linearGradientFill1.StartColor = System.Drawing.Color.FromArgb(94, 141, 167);
 			this.middleFiller.Fill = linearGradientFill1;
 			this.middleFiller.PathPoints.AddRange(new Prodige.Drawing.PathPoint[] {
 																					  new Prodige.Drawing.PathPoint(9F, 0F, PointType.MoveToPoint),
@@ -90,8 +90,8 @@ namespace LanleFen.UIElements
 			// 
 			this.roundLeft.DrawAction = ShapeDrawAction.FillAndDrawOutline;
 			linearGradientFill2.Angle = 90F;
-			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
-			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill2.EndColor = System.Drawing.Color.FromArgb(94, 141, 167);
+			linearGradientFill2.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			this.roundLeft.Fill = linearGradientFill2;
 			this.roundLeft.PathPoints.AddRange(new Prodige.Drawing.PathPoint[] {
 																					new Prodige.Drawing.PathPoint(5F, 0F, PointType.MoveToPoint),
@@ -114,8 +114,8 @@ namespace LanleFen.UIElements
 			// 
 			this.roundRight.DrawAction = ShapeDrawAction.FillAndDrawOutline;
 			linearGradientFill3.Angle = 90F;
-			linearGradientFill3.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(94)), ((System.Byte)(141)), ((System.Byte)(167)));
-			linearGradientFill3.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill3.EndColor = System.Drawing.Color.FromArgb(94, 141, 167);
+			linearGradientFill3.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			this.roundRight.Fill = linearGradientFill3;
 			this.roundRight.PathPoints.AddRange(new Prodige.Drawing.PathPoint[] {
 																					 new Prodige.Drawing.PathPoint(215F, 0F, PointType.MoveToPoint),
@@ -158,9 +158,9 @@ namespace LanleFen.UIElements
 			textAppearance1.VerticalAlignment = System.Drawing.StringAlignment.Center;
 			textAppearance1.Wrap = false;
 			linearGradientFill4.Angle = 90F;
-			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(129)), ((System.Byte)(146)), ((System.Byte)(154)));
-			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(47)), ((System.Byte)(90)), ((System.Byte)(101)));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(255)))), null, textAppearance1, null));
+			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(129, 146, 154);
+			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(47, 90, 101);
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(255, 255, 255)), null, textAppearance1, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", null, linearGradientFill4, null, null));
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 

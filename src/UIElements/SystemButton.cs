@@ -24,13 +24,13 @@ namespace LanleFen.UIElements
 
 		private void InitializeComponent()
 		{
-			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106))));
+			Prodige.Drawing.Styles.Stroke stroke1 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill3 = new Prodige.Drawing.Styles.LinearGradientFill(Prodige.Drawing.Styles.GradientType.Mirrored);
-			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106))));
+			Prodige.Drawing.Styles.Stroke stroke2 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill4 = new Prodige.Drawing.Styles.LinearGradientFill();
-			Prodige.Drawing.Styles.Stroke stroke3 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(130)), ((System.Byte)(130)), ((System.Byte)(130))));
+			Prodige.Drawing.Styles.Stroke stroke3 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(130, 130, 130));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill5 = new Prodige.Drawing.Styles.LinearGradientFill();
-			Prodige.Drawing.Styles.Stroke stroke4 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106))));
+			Prodige.Drawing.Styles.Stroke stroke4 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(0, 69, 106));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill6 = new Prodige.Drawing.Styles.LinearGradientFill();
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill7 = new Prodige.Drawing.Styles.LinearGradientFill();
 			this.background = new Rectangle();
@@ -72,25 +72,25 @@ namespace LanleFen.UIElements
 																	 this.group1});
 			stroke1.Width = 0.1F;
 			linearGradientFill4.Angle = 90F;
-			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill4.EndColor = System.Drawing.Color.FromArgb(128, 0, 69, 106);
 			linearGradientFill4.EndOpacity = 0.5019608F;
-			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill4.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			stroke2.Width = 0.1F;
 			linearGradientFill5.Angle = 90F;
-			linearGradientFill5.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill5.EndColor = System.Drawing.Color.FromArgb(128, 0, 69, 106);
 			linearGradientFill5.EndOpacity = 0.5019608F;
-			linearGradientFill5.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill5.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			stroke3.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 			stroke3.Width = 0.1F;
 			linearGradientFill6.Angle = 90F;
-			linearGradientFill6.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(130)), ((System.Byte)(130)), ((System.Byte)(130)));
-			linearGradientFill6.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(130)), ((System.Byte)(130)), ((System.Byte)(130)));
+			linearGradientFill6.EndColor = System.Drawing.Color.FromArgb(130, 130, 130);
+			linearGradientFill6.StartColor = System.Drawing.Color.FromArgb(128, 130, 130, 130);
 			linearGradientFill6.StartOpacity = 0.5019608F;
 			stroke4.Width = 0.1F;
 			linearGradientFill7.Angle = 90F;
-			linearGradientFill7.EndColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill7.EndColor = System.Drawing.Color.FromArgb(128, 0, 69, 106);
 			linearGradientFill7.EndOpacity = 0.5019608F;
-			linearGradientFill7.StartColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(69)), ((System.Byte)(106)));
+			linearGradientFill7.StartColor = System.Drawing.Color.FromArgb(0, 69, 106);
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("mouse_down", stroke1, linearGradientFill4, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("mouse_move", stroke2, linearGradientFill5, null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("normal", stroke3, linearGradientFill6, null, null));
