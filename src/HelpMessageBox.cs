@@ -34,8 +34,8 @@ namespace LanleFen
 			_client = client;
 			InitializeComponent();
 			Picture.Visible = false;
-			System.Resources.ResourceManager arMan = new System.Resources.ResourceManager(typeof(AppRes));
-			SetMessage(message, arMan.GetString("APPTITLE"));
+			System.Resources.ResourceManager resManager = new System.Resources.ResourceManager(typeof(AppRes));
+			SetMessage(message, resManager.GetString("APPTITLE"));
 			InitCheckbox();
 		}
 
@@ -72,9 +72,9 @@ namespace LanleFen
 
 		private void SetMessage(string message, string title)
 		{			
-			System.Resources.ResourceManager arMan = new System.Resources.ResourceManager(typeof(AppRes));
+			System.Resources.ResourceManager resManager = new System.Resources.ResourceManager(typeof(AppRes));
 			using (Graphics g = Graphics.FromHwnd(this.Handle))
-				helpMsgBoxView.SetMessage(arMan.GetString("DONOTSHOWAGAIN"), message, title, g);
+				helpMsgBoxView.SetMessage(resManager.GetString("DONOTSHOWAGAIN"), message, title, g);
 
 			this.Height = (int)helpMsgBoxView.Height;
 		}
@@ -101,14 +101,14 @@ namespace LanleFen
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "MessageBox";
 			this.TopMost = true;
-			this.Resize += new System.EventHandler(this.MessageBox_Resize);
+			this.Resize += new System.EventHandler(this.HelpMessageBox_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.helpMsgBoxView)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit();
 			this.ResumeLayout(false);
 
 		}
 
-		private void MessageBox_Resize(object sender, System.EventArgs e)
+		private void HelpMessageBox_Resize(object sender, System.EventArgs e)
 		{
 			CenterInClient(this, _client);
 			Picture.Visible = true;

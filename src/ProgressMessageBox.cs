@@ -69,11 +69,11 @@ namespace LanleFen {
 			this.Padding = new System.Drawing.Size (0, 0);
 			this.Picture = this.progressMsgBoxView;
 			this.ShowInTaskbar = false;
-			// Manual, so Windows does not reposition the form after MessageBox_Resize has placed
+			// Manual, so Windows does not reposition the form after ProgressMessageBox_Resize has placed
 			// it.
 			this.StartPosition = FormStartPosition.Manual;
 			this.Text = "MessageBox";
-			this.Resize += new System.EventHandler (this.MessageBox_Resize);
+			this.Resize += new System.EventHandler (this.ProgressMessageBox_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.progressMsgBoxView)).EndInit ();
 			((System.ComponentModel.ISupportInitialize)(this)).EndInit ();
 			this.ResumeLayout (false);
@@ -81,7 +81,7 @@ namespace LanleFen {
 
 		public delegate void DelegateClose ();
 		
-		private void MessageBox_Resize (object sender, System.EventArgs e) {
+		private void ProgressMessageBox_Resize (object sender, System.EventArgs e) {
 			MessageBox.CenterInClient (this, _client);
 			this.Picture.Visible = true;
 		}

@@ -20,7 +20,7 @@ namespace LanleFen.UIElements
 			set { _checked = value; mark.Visible = _checked; }
 		}
 
-		public string Text
+		public new string Text
 		{
 			set { label.Text = value; }
 		}
