@@ -188,7 +188,7 @@ namespace LanleFen.UIElements
 
 		protected override FRectangle GetBoundsCore()
 		{
-			if (this._layoutBuilder.Bounds.IsEmpty == true) 
+			if (this._layoutBuilder.Bounds.IsEmpty)
 				return base.GetBoundsCore();
 			return this._layoutBuilder.Bounds;
 		}

@@ -75,7 +75,7 @@ namespace LanleFen.UIElements
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill6 = new Prodige.Drawing.Styles.LinearGradientFill(Prodige.Drawing.Styles.GradientType.Mirrored);
 			Prodige.Drawing.Styles.Stroke stroke7 = new Prodige.Drawing.Styles.Stroke(System.Drawing.Color.FromArgb(179, 0, 124));
 			Prodige.Drawing.Styles.LinearGradientFill linearGradientFill8 = new Prodige.Drawing.Styles.LinearGradientFill();
-			Prodige.Drawing.Styles.TextAppearance textAppearance9 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.White);
+			Prodige.Drawing.Styles.TextAppearance textAppearance4 = new Prodige.Drawing.Styles.TextAppearance(System.Drawing.Color.White);
 			this.background = new Rectangle();
 			this.title = new Prodige.Drawing.PointText();
 			this.message = new Rectangle();
@@ -174,15 +174,15 @@ namespace LanleFen.UIElements
 			linearGradientFill8.Angle = 90F;
 			linearGradientFill8.EndColor = System.Drawing.Color.FromArgb(179, 0, 124);
 			linearGradientFill8.StartColor = System.Drawing.Color.FromArgb(229, 157, 191);
-			resources.ApplyResources(textAppearance9, "textAppearance4");
-			textAppearance9.HotkeyDisplay = Prodige.Drawing.Styles.HotkeyDisplay.Show;
-			textAppearance9.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+			resources.ApplyResources(textAppearance4, "textAppearance4");
+			textAppearance4.HotkeyDisplay = Prodige.Drawing.Styles.HotkeyDisplay.Show;
+			textAppearance4.RenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("background", stroke1, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(205, 0, 69, 106)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text_headline", null, null, textAppearance2, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("text", null, null, textAppearance3, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBarBg", stroke4, new Prodige.Drawing.Styles.SolidFill(System.Drawing.Color.FromArgb(94, 141, 167)), null, null));
 			this.Styles.Add(new Prodige.Drawing.Styles.Style("progressBar", stroke5, linearGradientFill6, null, null));
-			this.Styles.Add(new Prodige.Drawing.Styles.Style("normal", stroke7, linearGradientFill8, textAppearance9, null));
+			this.Styles.Add(new Prodige.Drawing.Styles.Style("normal", stroke7, linearGradientFill8, textAppearance4, null));
 			((System.ComponentModel.ISupportInitialize)(this.okButton)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.checkBox)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.bAdd)).EndInit();

@@ -178,7 +178,7 @@ namespace LanleFen.UIElements
 		protected override FRectangle GetBoundsCore()
 		{
 			// Before the builder has any bounds, the base bounds are used.
-			if (this._layoutBuilder.Bounds.IsEmpty == true) 
+			if (this._layoutBuilder.Bounds.IsEmpty)
 				return base.GetBoundsCore();
 			return this._layoutBuilder.Bounds;
 		}
