@@ -15,7 +15,7 @@ using Xunit;
 
 namespace LanleFen.Tests
 {
-	/// <summary>One test a job, through MainForm as Program creates it.</summary>
+	/// <summary>Each test follows one thing a user does, through MainForm as Program creates it.</summary>
 	public class JobTests
 	{
 		static FormBackground Background(MainForm form) { return Ui.Field<FormBackground>(form, "formBackground"); }

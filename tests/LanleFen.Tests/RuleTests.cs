@@ -13,7 +13,7 @@ using Rectangle = Prodige.Drawing.Rectangle;
 
 namespace LanleFen.Tests
 {
-	/// <summary>The rules the jobs rest on.</summary>
+	/// <summary>The rules, branches and error paths behind what a user does.</summary>
 	public class RuleTests
 	{
 		static Rectangle Box(float x, float y, float width, float height, LayoutAnchor anchor = null)
